@@ -152,12 +152,10 @@ namespace fentatro.net.Tests
 			}
 			form.Close();
 
-			string source = TempFile("cover.bmp");
-			Bitmap bitmap = new Bitmap(6, 4);
-			bitmap.SetPixel(1, 2, Color.Red);
-			bitmap.Save(source, System.Drawing.Imaging.ImageFormat.Bmp);
+			Bitmap cover = new Bitmap(6, 4);
+			cover.SetPixel(1, 2, Color.Red);
 			UMDFile umdFile = Book();
-			umdFile.Cover = Image.FromFile(source);
+			umdFile.Cover = cover;
 			form = Open(umdFile);
 			string path = TempFile("saved.bmp");
 			using(Answer(path))
