@@ -6,8 +6,21 @@ using Xunit;
 
 namespace fentatro.net.Tests
 {
-	public class FilePropertyTests
+	public class FilePropertyTests : IDisposable
 	{
+		// Each test's own temporary folder, removed when the test ends.
+		string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+		public FilePropertyTests()
+		{
+			Directory.CreateDirectory(folder);
+		}
+
+		public void Dispose()
+		{
+			Directory.Delete(folder, true);
+		}
+
 		static Control Find(Form form, string name)
 		{
 			return form.Controls.Find(name, true)[0];
@@ -32,10 +45,8 @@ namespace fentatro.net.Tests
 			return umdFile;
 		}
 
-		static string TempFile(string name)
+		string TempFile(string name)
 		{
-			string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-			Directory.CreateDirectory(folder);
 			return Path.Combine(folder, name);
 		}
 
