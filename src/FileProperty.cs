@@ -304,7 +304,12 @@ namespace fentatro.net
 		{
 			if(openFileDialog.ShowDialog() == DialogResult.OK){
 				// Image.FromFile keeps the file open until the image is disposed.
+				Image oldCover = pbCover.Image;
 				pbCover.Image = Image.FromFile(openFileDialog.FileName);
+				// A cover chosen before is released; the UMDFile's own cover stays, for Cancel keeps it.
+				if(oldCover != null && (umdFile == null || oldCover != umdFile.Cover)){
+					oldCover.Dispose();
+				}
 			}
 		}
 
